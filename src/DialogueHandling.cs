@@ -181,13 +181,10 @@ public class DialogueHandling : MonoBehaviour {
                 {
                     ObjectWhichYouWantToDisable[i].gameObject.SetActive(true);
                 }
-
-                // These lines sit inside the loop, so they run once for each listed object; if the
-                // list is empty, controls are never turned back on.
-                ControlFreakCanvas.GetComponentInChildren<GraphicRaycaster>().enabled = true;
-                TempGameManager.CutsceneOver = true;
-                ControlFreakCanvas.GetComponentInChildren<CanvasGroup>().alpha = 1;
             }
+            ControlFreakCanvas.GetComponentInChildren<GraphicRaycaster>().enabled = true;
+            TempGameManager.CutsceneOver = true;
+            ControlFreakCanvas.GetComponentInChildren<CanvasGroup>().alpha = 1;
         }
         // Once the final line is showing, the button label becomes "ok" after 1 s.
         if (Counter == Text.Length - 1)
