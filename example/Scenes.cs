@@ -196,7 +196,7 @@ public static class Scenes
         end.GameComplete = Obj("GameComplete", end.gameObject, false);
         end.GameOver = Obj("GameOver", end.gameObject, false);
         end.Quit = Obj("Quit", end.gameObject, false);
-        end.Setting = Obj("Setting", end.gameObject, false);
+        end.Setting = Obj("Settings", end.gameObject, false);
         end.CanvasesWhichYouWantToDisable = new[] { hudCanvas, cutscene.ControlFreakCanvas };
 
         // The player and the enemies, placed so that one blast shows every branch: enemies inside 5
