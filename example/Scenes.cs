@@ -36,7 +36,7 @@ public static class Scenes
     static Image Picture(string name, GameObject parent, Sprite sprite = null)
     {
         Image image = Obj(name, parent).AddComponent<Image>();
-        image.sprite = sprite ?? new Sprite { name = name };
+        image.sprite = sprite;
         return image;
     }
 
@@ -113,7 +113,6 @@ public static class Scenes
 
         LevelButtonHandler levelButtons = levels.gameObject.AddComponent<LevelButtonHandler>();
         levelButtons.Level_Panel = levels.gameObject;
-        levelButtons.Buttons = new[] { Obj("Stage", levels.gameObject) };
         levelButtons.LoadingPanels = new[] { loading.gameObject, null, loadingLevel.gameObject, panels.DifficultyLevelLoading };
 
         Button_Which_Show_Weapon_OneByOne picker = weapons.gameObject.AddComponent<Button_Which_Show_Weapon_OneByOne>();
