@@ -27,6 +27,10 @@ public abstract class HostTest
 
     protected static T Get<T>(string name) => Obj(name).GetComponent<T>();
 
+    /// <summary>The names of the object's children that are shown.</summary>
+    protected static string[] ShownChildren(string name) =>
+        Obj(name).transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name).ToArray();
+
     protected static void Open(string scene, params (string key, int value)[] saved)
     {
         foreach ((string key, int value) in saved)

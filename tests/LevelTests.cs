@@ -192,7 +192,7 @@ public class LevelTests : HostTest
         Play("click ButtonController.SettingSlider");
         Assert.Equal(("SettingOn", null, 0f), (Get<Animation>("SettingPanel").lastPlayed, icon.sprite?.name, icon.color.a));
         Assert.True(TutorialHandling.Instance.SensitivityAdjust && !TutorialHandling.Instance.Setting);
-        Assert.Equal(new[] { "SensitivityAdjust" }, Obj("Tutorial").transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name));
+        Assert.Equal(new[] { "SensitivityAdjust" }, ShownChildren("Tutorial"));
         Play("wait 1.05");
         Assert.Equal(("CloseIcon", 1f), (icon.sprite.name, icon.color.a));
 
@@ -200,7 +200,7 @@ public class LevelTests : HostTest
         Play("click ButtonController.SettingSlider");
         Assert.Equal("SettingOf", Get<Animation>("SettingPanel").lastPlayed);
         Assert.True(TutorialHandling.Instance.Gernade && !TutorialHandling.Instance.AgainSetting);
-        Assert.Equal(new[] { "Gernade" }, Obj("Tutorial").transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name));
+        Assert.Equal(new[] { "Gernade" }, ShownChildren("Tutorial"));
         Play("wait 1.05");
         Assert.Equal(("SettingIcon", 1f), (icon.sprite.name, icon.color.a));
     }

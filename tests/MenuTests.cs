@@ -5,8 +5,7 @@ using Xunit;
 
 public class MenuTests : HostTest
 {
-    static string[] Panels() =>
-        Obj("Canvas").transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name).ToArray();
+    static string[] Panels() => ShownChildren("Canvas");
 
     [Fact]
     public void StartUpFillsTheLoadingBarAndFadesIntoTheMainMenu()
@@ -173,8 +172,7 @@ public class MenuTests : HostTest
                 PlayerPrefs.SetInt(level, 1);
             Open("MainMenu", ("PanelNumber", 4));
             Play("click LevelButtonHandler.CityLevel_1");
-            Assert.Equal(new[] { weapon },
-                Obj("WeaponSelection").transform.Cast<Transform>().Where(t => t.gameObject.activeSelf && t.name.StartsWith("Weapon")).Select(t => t.name));
+            Assert.Equal(new[] { weapon, "Buttons" }, ShownChildren("WeaponSelection"));
             Assert.False(Obj("LockText").activeSelf);
         }
     }
@@ -201,7 +199,7 @@ public class MenuTests : HostTest
         Assert.True(Obj("Weapon2").activeSelf);
         Play("click Button_Which_Show_Weapon_OneByOne.SelectButton");
         Assert.Equal(2, PlayerPrefs.GetInt("WeaponSelectedIndex"));
-        Assert.DoesNotContain(Obj("WeaponSelection").transform.Cast<Transform>(), t => t.name.StartsWith("Weapon") && t.gameObject.activeSelf);
+        Assert.Equal(new[] { "Buttons" }, ShownChildren("WeaponSelection"));
         Play("wait 2");
         Assert.Equal(new[] { "LoadingLevelSelection" }, Panels());
         Play("wait 3");
