@@ -107,15 +107,15 @@ public class FadeCanvas : MonoBehaviour {
 	
 	/// <summary>
 	/// Needed before re-enabling a panel. Start runs only once, so without this a shown panel would
-	/// skip its fade up.
+	/// skip its fade up. Before Start has run, the wait is left for Start to store.
 	/// </summary>
 	public void OriginalState()
 	{
 		FadeOutBool = true;
-		time = defaulttime;
 		StartFadeIn = false;
 		if(canvas != null )
 		{
+			time = defaulttime;
 			canvas.alpha = 0;
 			canvas.interactable = true;
 		}

@@ -200,7 +200,9 @@ public class MenuTests : HostTest
         Play("click Button_Which_Show_Weapon_OneByOne.SelectButton");
         Assert.Equal(2, PlayerPrefs.GetInt("WeaponSelectedIndex"));
         Assert.Equal(new[] { "Buttons" }, ShownChildren("WeaponSelection"));
-        Play("wait 2");
+        Play("wait 0.9");
+        Assert.Equal(1, Get<CanvasGroup>("WeaponSelection").alpha);
+        Play("wait 1.2");
         Assert.Equal(new[] { "LoadingLevelSelection" }, Panels());
         Play("wait 3");
         Assert.NotNull(Host.Find<DialogueHandling>());
