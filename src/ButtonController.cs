@@ -146,8 +146,10 @@ public class ButtonController : MonoBehaviour {
                 {
                     if (hitColliders[j].GetComponent<CharacterStats>())
                     {
-                        // Only layer 15 counts toward the enemy counter and minimap removal.
-                        if (hitColliders[j].transform.gameObject.layer == 15)
+                        // Only living layer-15 characters count toward the enemy counter and
+                        // minimap removal, so one already killed, by another bomb or before, is
+                        // not counted again.
+                        if (hitColliders[j].transform.gameObject.layer == 15 && hitColliders[j].GetComponent<CharacterStats>().health > 0)
                         {
                             RemoveFromDogSigth(hitColliders[j].transform.gameObject);
                             if (hitColliders[j].GetComponent<AlliesBehavior>())
@@ -162,8 +164,7 @@ public class ButtonController : MonoBehaviour {
                             // not handled.
                             hitColliders[j].GetComponent<bl_MiniMapItem>().DestroyItem(true);
 
-                            // The counter drops once per layer-15 hit. A character caught in two
-                            // bombs' spheres is counted twice.
+                            // The counter drops once for each enemy killed.
                             if (EnemyCount.Instance != null && EnemyCount.Instance.KillAllEnemies)
                             {
                                 EnemyCount.Instance.Counter--;
@@ -172,8 +173,6 @@ public class ButtonController : MonoBehaviour {
                                     EnemyCount.Instance.EnemyLeft.text = EnemyCount.Instance.Counter.ToString();
                                 }
 
-                                // The check is <= 0 because the counter can go below zero, as
-                                // described above.
                                 if (EnemyCount.Instance.Counter <= 0)
                                 {
                                     EnemyCount.Instance.ActiveObjectivePanel();

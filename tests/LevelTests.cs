@@ -169,6 +169,13 @@ public class LevelTests : HostTest
         Assert.Equal("0", Get<Text>("EnemyLeft").text);
         Assert.True(Shown("GameComplete"));
 
+        // Enemies 1 and 2 lie within reach of both bombs: each is counted once.
+        Open("Level");
+        Obj("Bomb2").transform.localPosition = new Vector3(10, 0, 0);
+        Play("click ButtonController.BlastBomb", "wait 0.04");
+        Assert.Equal("2", Get<Text>("EnemyLeft").text);
+        Assert.False(Shown("GameComplete"));
+
         Open("Level");
         EnemyCount.Instance.KillAllEnemies = false;
         Obj("Bomb2").SetActive(false);
