@@ -196,7 +196,6 @@ public class Button_Which_Show_Weapon_OneByOne : MonoBehaviour
 		// newly shown weapon.
 		WeaponInfo.Up = false;
 		WeaponInfo.Down = false;
-		SoundEffectsHelper.Instance.ButtonClickSoundEffect();
 		// Keeps CounterForWeapon in the range 0 to 7, which matches the eight entries used in
 		// Weapon.
 		if (CounterForWeapon < 7) 
@@ -342,7 +341,6 @@ public class Button_Which_Show_Weapon_OneByOne : MonoBehaviour
 		SoundEffectsHelper.Instance.ButtonClickSoundEffect();
 		WeaponInfo.Up = false;
 		WeaponInfo.Down = false;
-		SoundEffectsHelper.Instance.ButtonClickSoundEffect();
 		// Decrementing only when above 0 keeps the index from going negative.
 		if (CounterForWeapon >0)
 		{
